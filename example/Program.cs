@@ -59,8 +59,8 @@ public static class Program
         var manager = new GameObject("Manager").AddComponent<Manager>();
         manager.cursor = new GameObject("Cursor");
         (manager.timer = new GameObject("Timer")).AddComponent<Text>();
-        manager.winmenu = Menu();
-        manager.losemenu = Menu();
+        manager.winmenu = Menu("WinMenu");
+        manager.losemenu = Menu("LoseMenu");
         var prefab = new GameObject("Explosion") { tag = "Explosion" };
         prefab.SetActive(false);
         prefab.AddComponent<SpriteRenderer>();
@@ -77,9 +77,9 @@ public static class Program
         }
     }
 
-    static GameObject Menu()
+    static GameObject Menu(string name)
     {
-        var menu = new GameObject("Menu");
+        var menu = new GameObject(name);
         new GameObject("Score") { transform = { parent = menu.transform } }.AddComponent<Text>();
         return menu;
     }
