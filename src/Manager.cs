@@ -39,8 +39,7 @@ public class Manager : MonoBehaviour
             time -= Time.deltaTime;
             // Drops the fractional part for display, e.g. 3.72 - 0.72 = 3; the score still uses
             // the unrounded time.
-            float temp = time - time%1;
-            timer.GetComponent<Text>().text = temp.ToString();
+            timer.GetComponent<Text>().text = (time - time%1).ToString();
         }
         // Checked outside the isplaying branch, so the lose menu is re-shown and the score text
         // rewritten on every frame after time runs out.
