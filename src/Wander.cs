@@ -13,7 +13,6 @@ public class Wander : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Collider2D collider = GetComponent<Collider2D>();
         // Layer 6 objects pass through each other; this applies globally, so every instance sets
         // the same rule.
         Physics2D.IgnoreLayerCollision(6,6); 
